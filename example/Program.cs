@@ -1,4 +1,4 @@
-// Does the engine's part: builds the scene's sound manager and drives it.
+// Does the engine's part: builds and drives the sound manager.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,10 +17,10 @@ manager.changeMusic_Vol();
 Step("sliders");
 manager.playMusic_Sound(manager.gpSound, 0.8f);
 Step("game music");
-manager.buttonClickSound();
-Step("click");
 manager.otherSfx_Sounds(manager.miniGunSound, true);
 Step("effect");
+manager.buttonClickSound();
+Step("click");
 manager.otherSfx_SoundsStop();
 Step("effect stop");
 manager.gp_Sound_Stop();
@@ -31,7 +31,7 @@ manager.levelFail_Or_CompleteSound(manager.levelComplete);
 Step("level end");
 manager.Stop_levelFail_Or_CompleteSound();
 Step("level end stop");
-Console.WriteLine($"second destroyed {Program.Scene().gameObject.destroyed}, first is _instance {SoundManager_Script._instance == manager}, saved {GetFloat("savedVolume", 0)} {GetFloat("savedMusicVolume", 0)}");
+Console.WriteLine($"second destroyed {Program.Scene().gameObject.destroyed}, saved {GetFloat("savedVolume", 0)} {GetFloat("savedMusicVolume", 0)}");
 
 void Step(string step)
 {

@@ -105,6 +105,7 @@ public class SoundManager_Script : MonoBehaviour
     public void buttonClickSound(){
         // Shares the effects source, so a click cuts off any effect currently playing there.
         transform.GetChild(2).GetComponent<AudioSource>().clip = buttonClick;
+        transform.GetChild(2).GetComponent<AudioSource>().loop = false;
         transform.GetChild(2).GetComponent<AudioSource>().Play(); 
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what this project calls; no sound, no scenes.
+// Unity engine stand-in: only what this project calls.
 using System.Collections.Generic;
 using System.Reflection;
 

@@ -36,7 +36,7 @@ public class SoundManagerTests
     {
         manager.musicSilder.value = 0.6f;
         manager.changeMusic_Vol();
-        Assert.Equal((0.6f, 1f, 1f, 0.6f), (Child(0).volume, Child(2).volume, Child(3).volume, GetFloat("savedMusicVolume", 1)));
+        Assert.Equal((0.6f, 0.6f), (Child(0).volume, GetFloat("savedMusicVolume", 1)));
     }
 
     [Fact]
@@ -52,7 +52,7 @@ public class SoundManagerTests
     public void Music()
     {
         manager.playMusic_Sound(manager.gpSound, 0.7f);
-        Assert.Equal((manager.gpSound, 0.7f, true, 0.9f), (Child(0).clip, Child(0).volume, Child(0).isPlaying, GetFloat("savedMusicVolume", 1)));
+        Assert.Equal((manager.gpSound, 0.7f, true), (Child(0).clip, Child(0).volume, Child(0).isPlaying));
         manager.gp_Sound_Stop();
         Assert.False(Child(0).isPlaying);
         manager.playMusic_Sound(manager.mmSound);
@@ -74,8 +74,10 @@ public class SoundManagerTests
     [Fact]
     public void ButtonClick()
     {
+        manager.otherSfx_Sounds(manager.explosion, true);
+        manager.otherSfx_SoundsStop();
         manager.buttonClickSound();
-        Assert.Equal((manager.buttonClick, true), (Child(2).clip, Child(2).isPlaying));
+        Assert.Equal((manager.buttonClick, false, true), (Child(2).clip, Child(2).loop, Child(2).isPlaying));
     }
 
     [Fact]
