@@ -60,23 +60,23 @@ public class SoundManager_Script : MonoBehaviour
     /// <summary>
     /// Does not write PlayerPrefs, so it can apply a loaded value without saving it again.
     /// </summary>
-    public void set_AudioListinerVolume(float temp){
-        AudioListener.volume = temp;
-        volumeSilder.value = temp;
+    public void set_AudioListinerVolume(float volume){
+        AudioListener.volume = volume;
+        volumeSilder.value = volume;
     }
 
-    public void set_AudioListinerMusic(float temp){
-        transform.GetChild(0).GetComponent<AudioSource>().volume = temp;
-        musicSilder.value = temp;
+    public void set_AudioListinerMusic(float volume){
+        transform.GetChild(0).GetComponent<AudioSource>().volume = volume;
+        musicSilder.value = volume;
     }
 
-    public void playMusic_Sound(AudioClip temp){
-        transform.GetChild(0).GetComponent<AudioSource>().clip = temp;
+    public void playMusic_Sound(AudioClip clip){
+        transform.GetChild(0).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(0).GetComponent<AudioSource>().Play();
     }
 
-    public void playMusic_Sound(AudioClip temp, float intensity){
-        transform.GetChild(0).GetComponent<AudioSource>().clip = temp;
+    public void playMusic_Sound(AudioClip clip, float intensity){
+        transform.GetChild(0).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(0).GetComponent<AudioSource>().Play();
         // Overrides the music slider's volume without saving it.
         transform.GetChild(0).GetComponent<AudioSource>().volume = intensity;
@@ -90,8 +90,8 @@ public class SoundManager_Script : MonoBehaviour
         transform.GetChild(0).GetComponent<AudioSource>().Play();
     }
 
-    public void otherSfx_Sounds(AudioClip temp, bool islooping){
-        transform.GetChild(2).GetComponent<AudioSource>().clip = temp;
+    public void otherSfx_Sounds(AudioClip clip, bool islooping){
+        transform.GetChild(2).GetComponent<AudioSource>().clip = clip;
         // Loop is set after Play, so a looping clip replaces the current one and keeps repeating
         // until otherSfx_SoundsStop is called.
         transform.GetChild(2).GetComponent<AudioSource>().Play();
@@ -109,9 +109,9 @@ public class SoundManager_Script : MonoBehaviour
         transform.GetChild(2).GetComponent<AudioSource>().Play(); 
     }
 
-    public void levelFail_Or_CompleteSound(AudioClip temp)
+    public void levelFail_Or_CompleteSound(AudioClip clip)
     {
-        transform.GetChild(3).GetComponent<AudioSource>().clip = temp;
+        transform.GetChild(3).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(3).GetComponent<AudioSource>().Play();
     }
 
